@@ -204,7 +204,7 @@ public class GarageManager : MonoBehaviour {
 			GameObject.Find("ResurrectPullerBI_1").GetComponent<GUITexture>().texture = filledTexture;
 			GameObject.Find("ResurrectPullerBI_2").GetComponent<GUITexture>().texture = filledTexture;
 			
-			GameObject.Find("UpgradeResurrectText").GetComponent<GUIText>().text = "1500";
+			GameObject.Find("UpgradeResurrectText").GetComponent<GUIText>().text = "15000";
 		}
 		else if(state == 3)
 		{

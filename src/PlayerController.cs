@@ -186,20 +186,20 @@ public class PlayerController : MonoBehaviour
         if (DoubbleScoreTimer == 0)
         {
             DoubbleScoreTimer = defaultDoubbleScoreTimer;
-            GamePlayHandler.SaveData(" DoubbleScore", DoubbleScoreTimer);
+            GamePlayHandler.SaveData(" DoubbleScore", DoubbleScoreTimer, false);
         }
 
         CoinPullerTimer = GamePlayHandler.SaveData(" CoinPuller", CoinPullerTimer,true);
         if (CoinPullerTimer == 0)
         {
             CoinPullerTimer = defaultDoubbleScoreTimer;
-            GamePlayHandler.SaveData(" CoinPuller", CoinPullerTimer);
+            GamePlayHandler.SaveData(" CoinPuller", CoinPullerTimer, false);
         }
         ShieldTimer = GamePlayHandler.SaveData(" Shield", ShieldTimer,true);
         if (ShieldTimer == 0)
         {
             ShieldTimer = defaultShieldTimer;
-            GamePlayHandler.SaveData("Shield", ShieldTimer);
+            GamePlayHandler.SaveData(" Shield", ShieldTimer, false);
         }
 //>
 

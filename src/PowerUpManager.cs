@@ -24,7 +24,7 @@ public class PowerUpManager : MonoBehaviour {
 	/// last one.
 	/// </summary>
 	public void CreatePowerUp(Transform CreationPoint){
-		if(playerControllervar.runningPowerup==PlayerController.PowerUp.NoPower){
+		if(playerControllervar.runningPowerup==PlayerController.PowerUp.None){
 			if(Time.time - StartTime >= GDelayTime+Random.Range(0,15)){
 				// The integer Random.Range excludes the upper bound, so this gives 1, 2 or 3.
 				switch(Random.Range(1,4)){
