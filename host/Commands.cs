@@ -49,6 +49,14 @@ public static class Commands
 		return true;
 	}
 
+	// Part of a screen that is making its exit.
+	static bool Leaving(Transform t)
+	{
+		for (; t != null; t = t.parent)
+			if (t.GetComponent<GUIItemsManager>() != null && t.GetComponent<GUIItemsManager>().State == eGUI_ITEMS_MANAGER_STATE.Exiting) return true;
+		return false;
+	}
+
 	static void Show(TextWriter output)
 	{
 		foreach (GameObject go in Engine.SceneObjects.ToList())
@@ -61,7 +69,7 @@ public static class Commands
 				.Select(s => s.name.Replace("(Clone)", "")));
 			output.WriteLine("screen " + go.name + ": " + screens + (manager.IsInputEnabled ? "" : " (input off)"));
 		}
-		var shown = Engine.SceneObjects.Where(go => go.activeInHierarchy).ToList();
+		var shown = Engine.SceneObjects.Where(go => go.activeInHierarchy && !Leaving(go.transform)).ToList();
 		output.WriteLine("buttons: " + string.Join(", ", shown.Where(go => go.GetComponent<GUIItem>() != null && go.GetComponent<GUITexture>() != null).Select(go => go.name)));
 		foreach (GameObject go in shown)
 		{

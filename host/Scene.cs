@@ -431,18 +431,7 @@ public static class Scene
 		set.SelectedButton = disableCompleted ? skips.ToArray() : new GUIItemButton[0];
 		set.SetMission = new string[25];
 		set.SetMissionCoin = new string[25];
-		string[] goals = {
-			"Drive 1000 m in total", "Score 8000 in total", "Get 100 skill points in total", "Drive 50000 m in total",
-			"Get 50 skill points in a ride", "Overtake 200 cars in total", "Reach a x5 multiplier", "Crash 10 times",
-			"Pass 100 cars without skill points", "Take down 50 cars in total", "Evade the police", "Beat your high score at mission multiplier 6",
-			"Pass 500 cars without skill points", "Get busted", "Reach 110 speed", "Use all three power-ups in a ride",
-			"End a ride between 2500 and 3500 m", "Get 1000 skill grabber points in total", "Take down 15 cars in a ride", "Reach a x15 multiplier",
-			"Score 100000 in a ride", "Get 5000 skill points in total", "Drive 30000 m in total", "Overtake 100 cars in a ride", "Mission Is Completed" };
-		for (int i = 0; i < 25; i++)
-		{
-			set.SetMission[i] = goals[i];
-			set.SetMissionCoin[i] = i < 8 ? "500" : i < 16 ? "750" : "1000";
-		}
+		for (int i = 0; i < 25; i++) set.SetMissionCoin[i] = i < 8 ? "500" : i < 16 ? "750" : "1000";
 		Add<MenuItemExitAnim>(Obj("MissionBg1", screen.transform));
 		return set;
 	}

@@ -11,7 +11,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public const float FixedStep = 0.005f;
-		public const float FrameTime = 0.02f;
+		public const float FrameTime = 0.005f;
 
 		internal static readonly List<GameObject> sceneObjects = new List<GameObject>();
 		internal static readonly List<Object> destroyQueue = new List<Object>();
@@ -45,6 +45,13 @@ namespace UnityEngine
 		public static void LoadScene(Action build)
 		{
 			sceneBuilder = build;
+			foreach (GameObject go in sceneObjects) go.destroyed = true;
+			sceneObjects.Clear();
+			destroyQueue.Clear();
+			touching.Clear();
+			keyboard = null;
+			pendingTap = null;
+			Input.held = false;
 			Random.rng = new System.Random(1);
 			loaded = false;
 			build();
@@ -138,20 +145,14 @@ namespace UnityEngine
 			if (pendingLoad)
 			{
 				pendingLoad = false;
-				foreach (GameObject go in sceneObjects) go.destroyed = true;
-				sceneObjects.Clear();
-				touching.Clear();
-				keyboard = null;
 				LoadScene(sceneBuilder);
 			}
 		}
 
-		static List<MonoBehaviour> Behaviours(GameObject go)
+		static IEnumerable<MonoBehaviour> Behaviours(GameObject go)
 		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (Component c in go.components)
-				if (c is MonoBehaviour) list.Add((MonoBehaviour)c);
-			return list;
+			foreach (Component c in go.components.ToArray())
+				if (c is MonoBehaviour) yield return (MonoBehaviour)c;
 		}
 
 		static void Broadcast(string message)
@@ -372,7 +373,7 @@ namespace UnityEngine
 				bool engineType = t.Assembly == typeof(Object).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (engineType ? internalFields.Contains(f.Name) : !f.IsPublic || f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+					if (engineType ? internalFields.Contains(f.Name) : !f.IsPublic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}
@@ -397,7 +398,7 @@ namespace UnityEngine
 				foreach (object item in list) copy.Add(Remap(item, map));
 				return copy;
 			}
-			if (value.GetType().IsSerializable && !(value is Delegate))
+			if (value.GetType().IsDefined(typeof(SerializableAttribute), false) && !(value is Delegate))
 			{
 				object copy = Activator.CreateInstance(value.GetType());
 				CopyFields(value, copy, map, true);
