@@ -48,8 +48,13 @@ public abstract class Play : IDisposable
 
 	protected static PlayerController Player { get { return PlayerController.instance; } }
 
-	/// <summary>Starts a run from the main menu and lets the countdown pass.</summary>
-	protected void Drive() { Do("tap Play", "wait 3.5"); }
+	/// <summary>Starts a run from the main menu, with no police chase unless the test asks, and lets the countdown pass.</summary>
+	protected void Drive()
+	{
+		Do("tap Play");
+		GamePlayHandler.instance._bIsPoliceActive = false;
+		Do("wait 3.5");
+	}
 
 	protected void Crash() { Do("tilt 1", "wait 2", "tilt 0"); }
 
