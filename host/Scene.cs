@@ -276,6 +276,7 @@ public static class Scene
 		pai.BlueBlinkingIndicator = Obj("BlueIndicator", police.transform);
 		Render(pai.RedBlinlingIndicator);
 		Render(pai.BlueBlinkingIndicator);
+		pai.EvadeFromPolicePopUp = Popup("EvadeFromPolicePopUp");
 		// Its own counter; the component is off, so it never destroys the car.
 		pai.AIParentDestroyvar = Add<AIParentDestroy>(police);
 		pai.AIParentDestroyvar.enabled = false;

@@ -218,13 +218,26 @@ public class RunTests : Play
 	}
 
 	[Fact]
+	public void APoliceChaseIsEvadedByBoosting()
+	{
+		Ready();
+		Drive();
+		GamePlayHandler.instance._bIsPoliceActive = true;
+		Do("wait 8");
+		GameObject cop = GameObject.Find("PoliceCar(Clone)");
+		cop.transform.position = Player.transform.position - new Vector3(0, 0, 20);
+		Do("wait 2", "hold", "wait 6", "release", "wait 0.1");
+		Assert.True(cop == null);
+		Assert.NotNull(GameObject.Find("EvadeFromPolicePopUp(Clone)"));
+	}
+
+	[Fact]
 	public void APoliceChaseEndsBustedAfterFifteenSecondsInRange()
 	{
 		Ready();
 		Drive();
 		GamePlayHandler.instance._bIsPoliceActive = true;
 		Do("wait 8");
-		Assert.NotNull(GameObject.Find("PoliceCar(Clone)"));
 		GameObject.Find("PoliceCar(Clone)").transform.position = Player.transform.position - new Vector3(0, 0, 20);
 		Do("wait 1");
 		Assert.NotNull(GameObject.Find("EvadePersuitPopUp(Clone)"));
