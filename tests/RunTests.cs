@@ -263,5 +263,8 @@ public class RunTests : Play
 		Do("wait 2.5");
 		Assert.Contains("CollectMoneyScreen", Screens());
 		Assert.Equal(0, Pref("TutorialChecKey"));
+		Do("tilt 0.2", "wait 0.5", "tilt 0", "wait 12");
+		Assert.Equal(1, Pref("TutorialChecKey"));
+		Assert.Equal(1, TutorialManager.instance.CheckTutorial);
 	}
 }
