@@ -60,12 +60,7 @@ public class MainScreenGUIItemsManager : GUIItemsManager
 			else if(item.name == "Missions")
 			{
 				SoundManager.instance._BtnClicked();
-				GameObject missionPanel = GameObject.Find("GameOverSubScreenManager(Clone)");
-				if(missionPanel != null)
-				{
-					missionPanel.GetComponent<ScreenManager>().closeScreenManager();
-				}
-				else
+				if(!CloseMissionPanel())
 				{
 					IsMainPageGuiSetteled = false;
 					Instantiate(MissionScreenManager);
@@ -101,13 +96,21 @@ public class MainScreenGUIItemsManager : GUIItemsManager
 		_screenManager.DisableInput();
 	}
 
-	void CloseSubScreens()
+	// True when the missions panel was open.
+	bool CloseMissionPanel()
 	{
 		GameObject missionPanel = GameObject.Find("GameOverSubScreenManager(Clone)");
-		if(missionPanel != null)
+		if(missionPanel == null)
 		{
-			missionPanel.GetComponent<ScreenManager>().closeScreenManager();
+			return false;
 		}
+		missionPanel.GetComponent<ScreenManager>().closeScreenManager();
+		return true;
+	}
+
+	void CloseSubScreens()
+	{
+		CloseMissionPanel();
 		if(mbSettingOpen)
 		{
 			mbSettingOpen = false;

@@ -67,10 +67,11 @@ public class MenuTests : Play
 		Assert.Null(GameObject.Find("OptOutOn"));
 		Do("tap OptOutOff", "wait 0.1");
 		Assert.NotNull(GameObject.Find("OptOutOn"));
+		System.IO.TextWriter oldOut = System.Console.Out;
 		System.IO.StringWriter stdout = new System.IO.StringWriter();
 		System.Console.SetOut(stdout);
 		Do("tap PrivacyPolicy");
-		System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
+		System.Console.SetOut(oldOut);
 		Assert.Contains("OpenURL http", stdout.ToString());
 		Do("tap Settings", "wait 1");
 		Assert.Contains("SubScreenGUIHAndler: EmptyScreen", Screens());
