@@ -379,7 +379,7 @@ public static class Scene
 		resurrect._XpCamera = Prefab(xp);
 
 		string[] packs = { "0.99Price", "2.99Price", "4.99Price", "9.99Price", "19.99Price" };
-		GameObject shop = Screen<ShopScreenGUIItemManager>("ShopPageScreen", "Back");
+		GameObject shop = Screen<ShopScreenGUIItemManager>("ShopPageScreen", "Back", "Play", "MenuBack");
 		foreach (string p in packs) Button(p, shop.transform);
 		Text("RemoveAdsText", shop.transform, "Any pack removes ads");
 		Texts(shop, GUITextManager.Screentype.Shopscreen, "CoinsText");

@@ -82,7 +82,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void CoinShopPacksAreUnpaidAndBackReturnsToWhereItWasOpened()
+	public void CoinShopPacksAreUnpaidAndItsButtonsLeadBackPlayOrToTheMenu()
 	{
 		Ready(300);
 		Do("tap CoinShop", "wait 1", "tap 0.99Price", "wait 0.1");
@@ -90,6 +90,12 @@ public class MenuTests : Play
 		Assert.Equal(0, Pref("IsAdsRemoved"));
 		Do("tap Back", "wait 1");
 		Assert.Contains("GUIHandler: MainMenuScreen", Screens());
+		Do("tap CoinShop", "wait 1", "tap Play", "wait 1");
+		Assert.Contains("GUIHandler: GamePlayScreen", Screens());
+		Assert.Contains("GameplaySubscreenManager(Clone): GameplaySubScreen", Screens());
+		Do("tap megaheadstart", "wait 1", "tap MenuBack", "wait 1");
+		Assert.Contains("GUIHandler: MainMenuScreen", Screens());
+		Assert.Equal(0f, Player.transform.position.z);
 	}
 
 	[Fact]
