@@ -8,6 +8,8 @@ public static class Scene
 {
 	static readonly Texture2D Blank = new Texture2D { name = "blank" };
 	static readonly Material Plain = new Material { name = "plain" };
+	// Every car's box: narrower than the 2 units between a lane and the line beside it.
+	const float CarWidth = 1.6f;
 
 	static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)
 	{
@@ -130,7 +132,7 @@ public static class Scene
 			float x = lane == "LeftAiCar" ? -6 : lane == "LeftMiddleAiCar" ? -2 : lane == "RightMiddleAiCar" ? 2 : 6;
 			GameObject car = Obj(models[i / 3 % 3], root.transform, x, 0, (float)cars[i + 1]);
 			car.tag = lane;
-			Box(car, 2, 1, 4);
+			Box(car, CarWidth, 1, 4);
 			AIHandler ai = Add<AIHandler>(car);
 			ai.AIParentDestroyvar = parent;
 			ai._fCarSpeed = (float)cars[i + 2];
@@ -180,7 +182,7 @@ public static class Scene
 		// The player's car: child(0) is the body with the three models.
 		GameObject player = Obj("Player");
 		Rigidbody rb = Add<Rigidbody>(player);
-		Box(player, 2, 1, 4);
+		Box(player, CarWidth, 1, 4);
 		PlayerController pc = Add<PlayerController>(player);
 		BoostController boost = Add<BoostController>(player);
 		GameObject body = Obj("CarBody", player.transform);
@@ -270,7 +272,7 @@ public static class Scene
 		obstacles.a = new[] { 0, 1 };
 		GameObject police = Obj("PoliceCar");
 		police.tag = "PoliceCar";
-		Box(police, 2, 1, 4);
+		Box(police, CarWidth, 1, 4);
 		PoliceCarAi pai = Add<PoliceCarAi>(police);
 		pai.RedBlinlingIndicator = Obj("RedIndicator", police.transform);
 		pai.BlueBlinkingIndicator = Obj("BlueIndicator", police.transform);
@@ -288,7 +290,7 @@ public static class Scene
 
 		GameObject tutorialCar = Obj("TutorialCar");
 		tutorialCar.tag = "TutorialCar";
-		Box(tutorialCar, 2, 1, 4);
+		Box(tutorialCar, CarWidth, 1, 4);
 		TutorialCarScript tcs = Add<TutorialCarScript>(tutorialCar);
 		tcs._fCarSpeed = 30;
 		tcs.AIParentDestroyvar = Add<AIParentDestroy>(tutorialCar);

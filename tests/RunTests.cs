@@ -20,10 +20,14 @@ public class RunTests : Play
 	}
 
 	[Fact]
-	public void TiltSteersAndLeavingTheRoadEndsTheRun()
+	public void TiltSteersPastTheNextLanesTrafficAndLeavingTheRoadEndsTheRun()
 	{
 		Ready();
 		Drive();
+		Do("tilt -0.03", "wait 0.3", "tilt 0", "wait 8");
+		Assert.InRange(Player.transform.position.x, -0.4f, -0.2f);
+		Assert.True(Player.transform.position.z > 650);
+		Assert.True(int.Parse(Shown("Score")) > int.Parse(Shown("Distance")));
 		Do("tilt 0.2", "wait 0.5", "tilt 0");
 		Assert.InRange(Player.transform.position.x, 2f, 4f);
 		Crash();
