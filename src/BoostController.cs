@@ -86,10 +86,7 @@ public class BoostController : MonoBehaviour {
 			}
 			if (Input.GetMouseButtonUp(0))
 			{
-				if (_fcurrentBoost>_fminBoost)
-				{
-					IsBoostDeActivate=true;
-				}	
+				IsBoostDeActivate=true;
 
 				_bistouch=false;
 				SoundManager.instance.NormalCarRun();
@@ -128,6 +125,7 @@ public class BoostController : MonoBehaviour {
 							SoundManager.instance.NormalCarRun ();
 							_ISBoostActive = false;
 						}
+						SpeedDecrement ();
 						BoostEffectDeactivate ();
 						CameraHandlerVar.Isboost = false;
 
@@ -141,9 +139,7 @@ public class BoostController : MonoBehaviour {
 
 				}
 				if (Input.GetMouseButtonUp (0)) {
-					if (_fTutorialCurrentBoost > _fminBoost) {
-						IsBoostDeActivate = true;
-					}	
+					IsBoostDeActivate = true;
 				
 					_bistouch = false;
 					SoundManager.instance.NormalCarRun ();

@@ -61,6 +61,13 @@ public class RunTests : Play
 		Assert.Equal(2, Pref("TotalBoost"));
 		Do("release", "wait 2");
 		Assert.Equal(60f, Player._PlayerDisplaySpeed);
+		// With no stored boost left, a release just as the gauge runs out slows the car as well.
+		BoostController boost = Player.BoostControllerVar;
+		boost.TotalBoost = 0;
+		Do("hold");
+		while (boost._fcurrentBoost > boost._fminBoost) Do("wait 0.005");
+		Do("release", "wait 2");
+		Assert.Equal(60f, Player._PlayerDisplaySpeed);
 	}
 
 	[Fact]
@@ -262,9 +269,10 @@ public class RunTests : Play
 		Assert.Contains("TutorialAwesomScreen", Screens());
 		Do("wait 2.5");
 		Assert.Contains("TutorialTapToBoostScreen", Screens());
-		Do("hold", "wait 2", "release");
+		Do("hold", "wait 2");
 		Assert.Contains("TutorialGoodRideScreen", Screens());
-		Do("wait 2.5");
+		Do("wait 1", "release", "wait 1.5");
+		Assert.Equal(60f, Player._PlayerDisplaySpeed);
 		Assert.Contains("CollectMoneyScreen", Screens());
 		Assert.Equal(0, Pref("TutorialChecKey"));
 		Do("tilt 0.2", "wait 0.5", "tilt 0", "wait 12");
