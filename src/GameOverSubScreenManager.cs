@@ -182,7 +182,6 @@ public override void OnSelectedEvent(GUIItem item)
 				}
 				
 				}
-			}
 			
 			
 			
@@ -429,6 +428,7 @@ public override void OnSelectedEvent(GUIItem item)
 				
 				}
 				}
+		}
 	}
 	
 	/// <summary>

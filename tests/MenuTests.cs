@@ -133,7 +133,8 @@ public class MenuTests : Play
 	public void MissionsPanelSkipsAMissionForCoins()
 	{
 		Ready(100);
-		Do("tap Missions", "wait 1");
+		Do("tap Missions", "wait 0.05", "tap Skip2", "tap Skip3", "wait 1");
+		Assert.Equal(100, Pref("C1"));
 		Assert.Contains("GameOverSubScreenManager(Clone): GameOverSubScreen", Screens());
 		Do("tap Skip1", "wait 1");
 		Assert.Equal(0, Pref("C1"));
