@@ -887,7 +887,8 @@ void playerSpeedHandler()
  private void PowerUpCheck()
     {
         // The timer counts down in fixed steps. When it reaches zero or below, the running
-        // power-up is cleared once, along with its magnet effect, mass and effects.
+        // power-up is cleared once, along with its magnet effect, mass and effects, and the car
+        // wears its own materials again, whichever way the shield's blink left them.
         if (runningPowerTimer > 0)
         {
             switch (runningPowerup)
@@ -922,6 +923,7 @@ void playerSpeedHandler()
 				 transform.rigidbody.mass = .11f;
                 DestroyPowerUp();
 				DestroyDoubbleScoreEffect();
+				ChangePreviousMaterial();
 
             }
         }

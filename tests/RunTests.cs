@@ -100,6 +100,23 @@ public class RunTests : Play
 	}
 
 	[Fact]
+	public void AShieldThatRunsOutMidBlinkGivesTheCarItsOwnMaterialBack()
+	{
+		Ready();
+		Drive();
+		GameObject shield = GameObject.Find("GamePlayManager").GetComponent<PowerUpManager>().ShieldPower;
+		Renderer body = Player.CarPlayer[0].transform.GetChild(0).renderer;
+		Material last;
+		do
+		{
+			UnityEngine.Object.Instantiate(shield, Player.transform.position + new Vector3(0, 0, 20), Quaternion.identity);
+			Do("wait 0.5");
+			do { last = body.sharedMaterial; Do("wait 0.005"); } while (Player.runningPowerup == PlayerController.PowerUp.Shield);
+		} while (last != Player._MatShield);
+		Assert.Same(Player._Matgoomcar, body.sharedMaterial);
+	}
+
+	[Fact]
 	public void ACrashOffersAResurrectForDoublingCoinsThenTheShop()
 	{
 		Ready(1600);
