@@ -269,7 +269,7 @@ public static class Scene
 			new ObstacleInfo { name = "easy", obstaclePrefab = easy, levelDuration = 60 },
 			new ObstacleInfo { name = "hard", obstaclePrefab = hard, levelDuration = 60 },
 		};
-		obstacles.a = new[] { 0, 1 };
+		obstacles.a = new int[2];
 		GameObject police = Obj("PoliceCar");
 		police.tag = "PoliceCar";
 		Box(police, CarWidth, 1, 4);

@@ -149,6 +149,7 @@ public class ObstacleCreation : MonoBehaviour {
         _bOnceCopGenerate = false;
 
         currentSets = obstacleInfo[0];
+        GenerateUniqueRandomNumber();
         levelStartTime = Time.time;
         difficultyIndex = 0;
         currentMode = mode.EASY;

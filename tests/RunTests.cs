@@ -240,6 +240,12 @@ public class RunTests : Play
 		Ready();
 		Drive();
 		TrackLevelHandler tracks = GameObject.Find("GamePlayManager").GetComponent<TrackLevelHandler>();
+		// Each pattern laid ahead of the road, in order; the first is the second of the two a run starts with.
+		var patterns = new System.Collections.Generic.List<string>();
+		for (Transform laid = null; patterns.Count < 3; Do("wait 0.005"))
+			if (SurfaceMovement.instance.ObsticleSet2Reference != laid) patterns.Add((laid = SurfaceMovement.instance.ObsticleSet2Reference).parent.name);
+		// The shuffled order holds from the first pass on: no pattern comes twice within a pass.
+		Assert.NotEqual(patterns[1], patterns[2]);
 		Do("wait 20");
 		Assert.True(tracks._iSegmentLoops[0] >= 1 && tracks._iSegmentLoops[1] >= 1);
 		Assert.True(GameObject.Find("Track1").transform.position.z > 800 || GameObject.Find("Track2").transform.position.z > 800);
