@@ -123,8 +123,9 @@ public class MissionSetCompletionHandler : MonoBehaviour
 				break;
 			// Stored value 10 is past the last set, so no texture is taken from the array.
 			case 11:
+				MissionSetTexture.texture = null;
 				if (MultiplierText!=null){
-					MissionSetTexture.texture = null;
+					MultiplierText.text=null;
 					}
 				if (CoinMultiplierText!=null){
 					CoinMultiplierText.text=null;

@@ -254,8 +254,9 @@ public class PlayerController : MonoBehaviour
                 // Distance is measured from headStartPlayerPos. That position must be set to the
                 // car's position when the head start begins, or the run ends early or late.
                 float currentdistance = (mtPlayerMytransform.position - headStartPlayerPos).magnitude;
-                // for dragging
-                headStartSpeed = 120f;
+                // for dragging: the full 120 only until the last 250 units, where the drag builds up
+                if (currentdistance < (HeadDistence - 250))
+                    headStartSpeed = 120f;
                 BoostControllerVar.enabled=false;
                 // for dragging
                if (currentdistance >= (HeadDistence - 250) )
@@ -291,7 +292,8 @@ public class PlayerController : MonoBehaviour
                 // position over 1000 units, with the drag in the last 250.
                 float currentdistance = (mtPlayerMytransform.position - headMegaStartPlayerPos).magnitude;
                //<drag
-                headStartSpeed = 120f;
+                if (currentdistance < (megaHeadDistence - 250))
+                    headStartSpeed = 120f;
                 CameraShakeManagerVar._bShaking = true; 
                     _fboostSpeed = 0f;
                     BoostControllerVar.enabled = false;
@@ -691,7 +693,7 @@ void playerSpeedHandler()
                  
                   collision.gameObject.GetComponent<AIHandler>().eAICarState = AIHandler.AICarStatus.Idle;
                  GenerateSparkEffect(collision.contacts[0].point, collision.gameObject);
-                 Instantiate(_sparkeffect);
+                 Instantiate(_sparkeffect, collision.contacts[0].point, _sparkeffect.transform.rotation);
 				 SoundManager.instance._SmallCrass();
                    TakeDownCarCount++;
                   Debug.Log("carblasstcount" + TakeDownCarCount);
@@ -1232,7 +1234,8 @@ void playerSpeedHandler()
 
    private void ChangeAlpha()
    {
-      
+       // Every part compares against the time of the last swap before this call.
+       float blinkStartTime = mBlinkStartTime;
        switch (ActivatedCar)
        {
 
@@ -1244,7 +1247,7 @@ void playerSpeedHandler()
                    {
 				   // The blink toggles at most every 0.2 s. The check compares sharedMaterial
 				   // against the car's own material to decide which way to swap.
-				   if((Time.time - mBlinkStartTime) >= mDelayTime)
+				   if((Time.time - blinkStartTime) >= mDelayTime)
 				   {
 					if(Item.renderer.sharedMaterial == _Mathammercar)
 					{
@@ -1254,8 +1257,6 @@ void playerSpeedHandler()
 					{
 						Item.renderer.material =_Mathammercar;
 					}
-					 // The blink timestamp is shared and updated inside the loop over the car's
-					 // child parts.
 					 mBlinkStartTime = Time.time;
 				   }
                        
@@ -1268,7 +1269,7 @@ void playerSpeedHandler()
 
                    if (Item.renderer != null)
                    {
-				   if((Time.time - mBlinkStartTime) >= mDelayTime)
+				   if((Time.time - blinkStartTime) >= mDelayTime)
 				   {
 					if(Item.renderer.sharedMaterial == _Matgoomcar)
 					{
@@ -1290,7 +1291,7 @@ void playerSpeedHandler()
 
                    if (Item.renderer != null)
                    {
-				   if((Time.time - mBlinkStartTime) >= mDelayTime)
+				   if((Time.time - blinkStartTime) >= mDelayTime)
 				   {
 					if(Item.renderer.sharedMaterial == _Matgangstercar)
 					{

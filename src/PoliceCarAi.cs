@@ -87,7 +87,7 @@ public class PoliceCarAi : MonoBehaviour {
 						}
 						
 						// Overlay alpha pulses between 0 and 0.5 while the chase is in range.
-						_playercontrolervar.PoliceChessEffect.guiTexture.color = new Color(128, 128, 128, Mathf.PingPong(Time.time*2, 0.5f));
+						_playercontrolervar.PoliceChessEffect.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, Mathf.PingPong(Time.time*2, 0.5f));
 						
 						// Time in range accumulates and is never reset, so leaving the range only
 						// pauses the 15 s countdown.

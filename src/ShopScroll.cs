@@ -313,7 +313,8 @@ public class ShopScroll : ScrollAndPaging {
                             int CurTotalBoost = PlayerPrefs.GetInt("TotalBoost");
                             CurTotalBoost++;
                             PlayerPrefs.SetInt("TotalBoost", CurTotalBoost);
-                            GameObject.Find("BoostText").GetComponent<GUIText>().text = PlayerPrefs.GetInt("TotalBoost").ToString();
+                            if (GameObject.Find("BoostText") != null)
+                                GameObject.Find("BoostText").GetComponent<GUIText>().text = PlayerPrefs.GetInt("TotalBoost").ToString();
                             Debug.Log("CoinPurchased");
 
                         }
