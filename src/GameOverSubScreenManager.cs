@@ -101,7 +101,7 @@ public override void OnSelectedEvent(GUIItem item)
 				{
 					// Out of coins: this sub-screen is closed, if found, before the out-of-coin
 					// screen is loaded.
-					GameObject GameOverSubScreenManagerPrfb = (GameObject)GameObject.Find("GameOverSubScreenManager(Clone)");
+					GameObject GameOverSubScreenManagerPrfb = GameObject.Find("GameOverSubScreenManager(Clone)");
 					
 					if(GameOverSubScreenManagerPrfb!= null)
 					{
@@ -164,7 +164,7 @@ public override void OnSelectedEvent(GUIItem item)
 					else
 				    {
 					
-					     GameObject GameOverSubScreenManagerPrfb = (GameObject)GameObject.Find("GameOverSubScreenManager(Clone)");
+					     GameObject GameOverSubScreenManagerPrfb = GameObject.Find("GameOverSubScreenManager(Clone)");
 					
 					         if(GameOverSubScreenManagerPrfb!= null)
 					         {
@@ -231,7 +231,7 @@ public override void OnSelectedEvent(GUIItem item)
 					}
 					else
 					{
-						GameObject GameOverSubScreenManagerPrfb = (GameObject)GameObject.Find("GameOverSubScreenManager(Clone)");
+						GameObject GameOverSubScreenManagerPrfb = GameObject.Find("GameOverSubScreenManager(Clone)");
 					
 					if(GameOverSubScreenManagerPrfb!= null)
 					{
@@ -288,7 +288,7 @@ public override void OnSelectedEvent(GUIItem item)
 					else
 				    {
 					
-					     GameObject GameOverSubScreenManagerPrfb = (GameObject)GameObject.Find("GameOverSubScreenManager(Clone)");
+					     GameObject GameOverSubScreenManagerPrfb = GameObject.Find("GameOverSubScreenManager(Clone)");
 					
 					         if(GameOverSubScreenManagerPrfb!= null)
 					         {
@@ -355,7 +355,7 @@ public override void OnSelectedEvent(GUIItem item)
 					}
 					else
 					{
-						GameObject GameOverSubScreenManagerPrfb = (GameObject)GameObject.Find("GameOverSubScreenManager(Clone)");
+						GameObject GameOverSubScreenManagerPrfb = GameObject.Find("GameOverSubScreenManager(Clone)");
 					
 					if(GameOverSubScreenManagerPrfb!= null)
 					{
@@ -412,7 +412,7 @@ public override void OnSelectedEvent(GUIItem item)
 					else
 				    {
 					
-					     GameObject GameOverSubScreenManagerPrfb = (GameObject)GameObject.Find("GameOverSubScreenManager(Clone)");
+					     GameObject GameOverSubScreenManagerPrfb = GameObject.Find("GameOverSubScreenManager(Clone)");
 					
 					         if(GameOverSubScreenManagerPrfb!= null)
 					         {

@@ -26,7 +26,7 @@ public class GameplaysubscreenGuiItemManager: GUIItemsManager
              	// shop.
              	if(PlayerPrefs.GetInt("C1") > coinsCostHead)
 				{
-					GameObject GameplaysubscreenPrfb = (GameObject)GameObject.Find("GameplaySubscreenManager(Clone)");
+					GameObject GameplaysubscreenPrfb = GameObject.Find("GameplaySubscreenManager(Clone)");
 
 					if (GameplaysubscreenPrfb != null) 
 					{
@@ -70,7 +70,7 @@ public class GameplaysubscreenGuiItemManager: GUIItemsManager
 				// Same strict rule: exactly 1000 coins leads to the shop.
 				if(PlayerPrefs.GetInt("C1") > coinsCostMegaHead)
 				{
-					GameObject GameplaysubscreenPrfb = (GameObject)GameObject.Find("GameplaySubscreenManager(Clone)");
+					GameObject GameplaysubscreenPrfb = GameObject.Find("GameplaySubscreenManager(Clone)");
 					
 					if(GameplaysubscreenPrfb!= null)
 					{

@@ -11,15 +11,15 @@ public class ResulutionHelper : MonoBehaviour {
     {
         // Landscape scales against 480x320 and portrait against 320x480. Example: 960x640 gives 2
         // and 2.
-        if ((float)Screen.width / (float)Screen.height > 1f)
+        if ((float)Screen.width / Screen.height > 1f)
         {
-            widthFactor = (((float)Screen.width / (float)480));
-            heightFactor = (((float)Screen.height / (float)320));
+            widthFactor = Screen.width / 480f;
+            heightFactor = Screen.height / 320f;
         }
         else
         {
-            widthFactor = (((float)Screen.width / (float)320));
-            heightFactor = (((float)Screen.height / (float)480));
+            widthFactor = Screen.width / 320f;
+            heightFactor = Screen.height / 480f;
         }
     }
 

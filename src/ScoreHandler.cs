@@ -227,7 +227,7 @@ public class ScoreHandler : MonoBehaviour {
 					if(j==i+1)
 					{
 						PlayerPrefs.SetInt("User"+(j-1)+"score",CurrentPlayerScore);
-						PlayerPrefs.SetString("User"+(j-1).ToString(),CurrentPlayer);
+						PlayerPrefs.SetString("User"+(j-1),CurrentPlayer);
 						return;
 					}
 				}

@@ -18,7 +18,7 @@ public class ScorePopUpScreenGUIItemManager : GUIItemsManager {
 	/// </summary>
 	public override void OnEntryAnimationCompleted()
 	{
-		i=System.Convert.ToInt32(transform.GetChild(0).GetComponent<GUIText>().text.ToString());
+		i=System.Convert.ToInt32(transform.GetChild(0).GetComponent<GUIText>().text);
 		ScoreHandler._instance.CoinsScore(i);
 	    _screenManager.closeScreenManager();
 	}

@@ -80,7 +80,7 @@ public class ShopScroll : ScrollAndPaging {
                             PlayerPrefs.SetInt("CoinPullerUpgradeState", CurUpGradePrice);
                             // Timer multiplier is ceil(level*0.5+1): levels 1,2,3,4 give 2,2,3,3
                             // times the default.
-                            PlayerController.instance.CoinPullerTimer = Mathf.CeilToInt(CurUpGradePrice * ((float)0.5) + 1) * PlayerController.instance.defaultCoinPullerTimer;
+                            PlayerController.instance.CoinPullerTimer = Mathf.CeilToInt(CurUpGradePrice * 0.5f + 1) * PlayerController.instance.defaultCoinPullerTimer;
                             // The key begins with a space; anything reading this timer must use
                             // the identical string.
                             PlayerPrefs.SetInt(" CoinPuller", PlayerController.instance.CoinPullerTimer);
@@ -146,7 +146,7 @@ public class ShopScroll : ScrollAndPaging {
 
                             // Same multiplier rule as the coin puller, so levels 1 to 4 give
                             // 2,2,3,3 times the default.
-                            PlayerController.instance.DoubbleScoreTimer = Mathf.CeilToInt(CurUpGradePrice * ((float)0.5) + 1) * PlayerController.instance.defaultDoubbleScoreTimer;
+                            PlayerController.instance.DoubbleScoreTimer = Mathf.CeilToInt(CurUpGradePrice * 0.5f + 1) * PlayerController.instance.defaultDoubbleScoreTimer;
                             PlayerPrefs.SetInt(" DoubbleScore", PlayerController.instance.DoubbleScoreTimer);
                             GarageManager.instance.DoubbleScoreBuyStatus();
                            
@@ -207,7 +207,7 @@ public class ShopScroll : ScrollAndPaging {
                             PlayerPrefs.SetInt("BreakObjectUpgradeState", CurUpGradePrice);
                             // This upgrade drives the shield timer and its " Shield" key, not a
                             // timer of its own name.
-                            PlayerController.instance.ShieldTimer = Mathf.CeilToInt(CurUpGradePrice * ((float)0.5) + 1) * PlayerController.instance.defaultShieldTimer;
+                            PlayerController.instance.ShieldTimer = Mathf.CeilToInt(CurUpGradePrice * 0.5f + 1) * PlayerController.instance.defaultShieldTimer;
                             PlayerPrefs.SetInt(" Shield", PlayerController.instance.ShieldTimer);
                             
                             GarageManager.instance.ShieldPowerBuyStatus();
