@@ -178,10 +178,8 @@ public class PoliceCarAi : MonoBehaviour {
 				// A 32-unit ray along the player's forward direction detects traffic by tag and
 				// picks a dodge lane. mfCarStartPos records the lane the swerve starts from, for
 				// the yaw ramp.
-				Vector3 lineStart = base.transform.position;
-				Ray ray1 = new Ray(lineStart, _player.transform.forward);
 				RaycastHit hit;
-				if (Physics.Raycast (ray1.origin,_player.transform.forward,out hit, 32)) 
+				if (Physics.Raycast (transform.position,_player.transform.forward,out hit, 32)) 
 				{    	
 					if (hit.collider.tag == "LeftAiCar" ) 
 					{
@@ -294,7 +292,7 @@ public class PoliceCarAi : MonoBehaviour {
 				PoliceBackCarTurningLinearEquation(CarCurrentpositionX,target);
 			}
 		}
-		if(Mathf.Abs(base.transform.position.x - target) <= .05f )
+		if(Mathf.Abs(transform.position.x - target) <= .05f )
 		 {
 		 	mtMytransform.position = new Vector3(target , mtMytransform.position.y , mtMytransform.position.z);
 			mtMytransform.eulerAngles = new Vector3(0 , 0,0);
@@ -311,8 +309,6 @@ public class PoliceCarAi : MonoBehaviour {
 	
 	{	
 
-		Shader localShader = Shader.Find("Particles/~Additive-Multiply");
-		
 	  	Material redMaterial = RedBlinlingIndicator.renderer.material;
 		
 		redMaterial.SetColor("_TintColor", new Color(Mathf.PingPong(Time.time*2, 1)*.5f,0f , 0f, 255));		

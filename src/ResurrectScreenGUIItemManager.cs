@@ -11,8 +11,7 @@ public class ResurrectScreenGUIItemManager : GUIItemsManager
 		// The price doubles with each resurrect: 500 × 2^count. A count of 0 costs 500 and 3 costs
 		// 4000. The count is capped at 7, so the highest price is 64000.
 		CurrentResurrectCoin=ScoreHandler.ResurrectCount;
-		float temp=Mathf.Pow(2, CurrentResurrectCoin);
-		CurrentResurrectCoin=(int)temp*500;
+		CurrentResurrectCoin=(int)Mathf.Pow(2, CurrentResurrectCoin)*500;
 		ResurrectCoinText.text=CurrentResurrectCoin.ToString();
 		Debug.Log("ResurrectScreen");
 	}
@@ -123,8 +122,7 @@ public class ResurrectScreenGUIItemManager : GUIItemsManager
 		
 		 CurrentResurrectCoin=ScoreHandler.ResurrectCount;
 		
-		float temp=Mathf.Pow(2, CurrentResurrectCoin);
-		 CurrentResurrectCoin=(int)temp*500;
+		CurrentResurrectCoin=(int)Mathf.Pow(2, CurrentResurrectCoin)*500;
 		ResurrectCoinText.text=CurrentResurrectCoin.ToString();
 			ScoreHandler.ResurrectCount++;
 			if(ScoreHandler.ResurrectCount>7)
@@ -140,8 +138,7 @@ public class ResurrectScreenGUIItemManager : GUIItemsManager
 		
 		 CurrentResurrectCoin=ScoreHandler.ResurrectCount;
 		
-		float temp=Mathf.Pow(2, CurrentResurrectCoin);
-		 CurrentResurrectCoin=(int)temp*500;
+		CurrentResurrectCoin=(int)Mathf.Pow(2, CurrentResurrectCoin)*500;
 		ResurrectCoinText.text=CurrentResurrectCoin.ToString();
 			ScoreHandler.ResurrectCount++;
 			if(ScoreHandler.ResurrectCount>7)

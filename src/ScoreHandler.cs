@@ -380,23 +380,23 @@ public class ScoreHandler : MonoBehaviour {
 		switch(Score){
 			case 5:
 				CurrentScoreState=ScoreState.Score5;
-				GameObject newObj= Instantiate(ScorePopUpManager) as GameObject;
+				Instantiate(ScorePopUpManager);
 			break;
 			case 4:
 				CurrentScoreState=ScoreState.Score4;
-				GameObject newObj1= Instantiate(ScorePopUpManager) as GameObject;
+				Instantiate(ScorePopUpManager);
 			break;
 			case 3:
 				CurrentScoreState=ScoreState.Score3;
-				GameObject newObj2= Instantiate(ScorePopUpManager) as GameObject;
+				Instantiate(ScorePopUpManager);
 			break;
 			case 2:
 				CurrentScoreState=ScoreState.Score2;
-				GameObject newObj3= Instantiate(ScorePopUpManager) as GameObject;
+				Instantiate(ScorePopUpManager);
 			break;
 			case 1:
 				CurrentScoreState=ScoreState.Score1;
-				GameObject newObj4= Instantiate(ScorePopUpManager) as GameObject;
+				Instantiate(ScorePopUpManager);
 			break;
 		}
 	}

@@ -53,13 +53,6 @@ namespace UnityEngine
 		public float distance;
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin;
-		public Vector3 direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-	}
-
 	public static class Physics
 	{
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)

@@ -6,11 +6,6 @@ namespace UnityEngine
 	public class Texture2D : Texture { }
 	public class AudioClip : Object { }
 
-	public class Shader : Object
-	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
-	}
-
 	public class Material : Object
 	{
 		public Vector2 mainTextureScale = new Vector2(1, 1);
