@@ -301,7 +301,7 @@ public class AIHandler : MonoBehaviour {
 				if(_tRightShinningIndicator != null)
 				{
 					_tRightShinningIndicator.gameObject.SetActive(true);
-					StartCoroutine(wait1());
+					StartCoroutine(RightIndicatorOff());
 					mfCurrentTime = Time.time;
 				}
 			}
@@ -317,7 +317,7 @@ public class AIHandler : MonoBehaviour {
 				if(_tLeftShinningIndicator != null)
 				{
 					_tLeftShinningIndicator.gameObject.SetActive(true);
-					StartCoroutine(wait2());					
+					StartCoroutine(LeftIndicatorOff());					
 					mfCurrentTime = Time.time;
 				}
 				
@@ -332,14 +332,14 @@ public class AIHandler : MonoBehaviour {
 		yield return new WaitForSeconds(0.9f);
 		Destroy(loaded);
 	}
-	IEnumerator wait1()
+	IEnumerator RightIndicatorOff()
 		{
 		
 			yield return new WaitForSeconds(0.2f);
 			_tRightShinningIndicator.gameObject.SetActive(false);
 	
 	}
-	IEnumerator wait2()
+	IEnumerator LeftIndicatorOff()
 		{
 		
 			yield return new WaitForSeconds(0.2f);

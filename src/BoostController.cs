@@ -106,7 +106,7 @@ public class BoostController : MonoBehaviour {
 			}
 		}
 		else if (_gameplayhandlerinstance._IsgameStart  && _tutorialinstance.CheckTutorial==0) {
-			BoostDisplay1();
+			TutorialBoostDisplay();
 
 			if (_tutorialinstance.Tutorial2Finished) {
 
@@ -118,7 +118,7 @@ public class BoostController : MonoBehaviour {
 							SoundManager.instance.BoostCarRun ();
 						}
 						SpeedIncrement ();
-						BoostDecrement1 ();
+						TutorialBoostDecrement ();
 						CameraHandlerVar.Isboost = true;
 					} else {
 						if (_ISBoostActive == true) {
@@ -233,30 +233,30 @@ public class BoostController : MonoBehaviour {
 	}
 
 
-	void BoostDisplay1()
+	void TutorialBoostDisplay()
 	{
 		float _fscale=(_fTutorialProgressBarmaxscale-_fTutorialProgressBarminscale)*(_fTutorialCurrentBoost-_fminBoost)/(_fmaxBoost-_fminBoost)+_fTutorialProgressBarminscale;
 		_progressbar.localScale=new Vector3(_fscale,_progressbar.localScale.y,_progressbar.localScale.z);
 	}
-	void BoostDecrement1()
+	void TutorialBoostDecrement()
 	{
 		_fTutorialCurrentBoost-=Time.deltaTime*_fBoostDecrement;
 		if(_fTutorialCurrentBoost<_fminBoost && PlayerPrefs.GetInt("TutorialTotalBoost")>0)
 		{
-			int _ftotalBoost=PlayerPrefs.GetInt("TutorialTotalBoost");
-			_ftotalBoost--;
-			PlayerPrefs.SetInt("TutorialTotalBoost",_ftotalBoost);
+			int tutorialTotalBoost=PlayerPrefs.GetInt("TutorialTotalBoost");
+			tutorialTotalBoost--;
+			PlayerPrefs.SetInt("TutorialTotalBoost",tutorialTotalBoost);
 			_fTutorialCurrentBoost=_fmaxBoost;		
 		}
 	}
-	void BoostIncrement1()
+	void TutorialBoostIncrement()
 	{
 		_fTutorialCurrentBoost+=Time.deltaTime*_fBoostincrement;
 		if(_fTutorialCurrentBoost>_fmaxBoost) 
 		{
-			int _ftotalBoost=PlayerPrefs.GetInt("TutorialTotalBoost");
-			_ftotalBoost++;
-			PlayerPrefs.SetInt("TutorialTotalBoost",_ftotalBoost);
+			int tutorialTotalBoost=PlayerPrefs.GetInt("TutorialTotalBoost");
+			tutorialTotalBoost++;
+			PlayerPrefs.SetInt("TutorialTotalBoost",tutorialTotalBoost);
 			_fTutorialCurrentBoost=_fminBoost;	
 		}
 	}

@@ -257,9 +257,9 @@ public GUITexture _BgGuitexture;
 			Destroy(EnemyCar[i]);
 			
 			PlayerControllerScriptvar.DestroyLoadedDiedPlayer();
-			GameObject obj=GameObject.Find ("PoliceCar(Clone)");
-			if(obj!=null)
-			Destroy (obj);
+			GameObject policeCar=GameObject.Find ("PoliceCar(Clone)");
+			if(policeCar!=null)
+			Destroy (policeCar);
 			ScoreHandlervar.DestroyLoadedCoinEffect();
 	}
 	

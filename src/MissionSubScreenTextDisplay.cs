@@ -136,8 +136,8 @@ public class MissionSubScreenTextDisplay : MonoBehaviour
 	/// </summary>
 	void MissionCompletionCheckHandler()
 	{
-		int temp=PlayerPrefs.GetInt("CurrentSelectedMission");
-		for(int i=0;i<temp;i++)
+		int currentSelectedMission=PlayerPrefs.GetInt("CurrentSelectedMission");
+		for(int i=0;i<currentSelectedMission;i++)
 		{
 			Mission[i].texture=MissionCompleteTexture;
 		}

@@ -163,7 +163,7 @@ public class ObstacleCreation : MonoBehaviour {
     void GenerateUniqueRandomNumber()
     {
        int match;
-       int i,j,temp;
+       int i,j,randomNumber;
        int length = currentSets.obstaclePrefab.Length;
         for (i = 0; i < length; i++)
         {
@@ -173,11 +173,11 @@ public class ObstacleCreation : MonoBehaviour {
         i = 0;
         while (i < length)
         {
-            temp = Random.Range(0, length);
+            randomNumber = Random.Range(0, length);
             match = 0;
             for (j = 0; j < length; j++)
             {
-                if (temp == a[j])
+                if (randomNumber == a[j])
                 {
                     match = 1;
                     break;
@@ -185,7 +185,7 @@ public class ObstacleCreation : MonoBehaviour {
             }
             if (match == 0)
             {
-                a[i] = temp;
+                a[i] = randomNumber;
                 i++;
             }
         }

@@ -1090,8 +1090,8 @@ void playerSpeedHandler()
     {
         // The integer Random.Range excludes the upper bound, so this picks 0 to 2. ExplosionEffect
         // needs at least three entries.
-        int num = Random.Range(0, 3);
-        GameObject explosion=(GameObject)Instantiate(ExplosionEffect[num], pos + (Vector3.up * 2), Quaternion.identity);
+        int explosionIndex = Random.Range(0, 3);
+        GameObject explosion=(GameObject)Instantiate(ExplosionEffect[explosionIndex], pos + (Vector3.up * 2), Quaternion.identity);
         // The explosion is parented to the wreck, so it follows the wreck and goes away with it in
         // DestroyLoadedDiedPlayer.
         explosion.transform.parent = CurrentDiedPlayer.transform;
@@ -1115,11 +1115,11 @@ void playerSpeedHandler()
         {
             // The double-score screen is found by its scene name. The reference is cleared only
             // when that screen was found and closed.
-            GameObject temp = GameObject.Find("DoubbleScoreScreenManager(Clone)");
+            GameObject doubbleScoreScreen = GameObject.Find("DoubbleScoreScreenManager(Clone)");
 
-            if (temp != null)
+            if (doubbleScoreScreen != null)
             {
-                temp.GetComponent<ScreenManager>().closeScreenManager();
+                doubbleScoreScreen.GetComponent<ScreenManager>().closeScreenManager();
                 loadedDoubbleScoreEffect = null;
             }
 

@@ -313,9 +313,9 @@ public class PoliceCarAi : MonoBehaviour {
 		
 		redMaterial.SetColor("_TintColor", new Color(Mathf.PingPong(Time.time*2, 1)*.5f,0f , 0f, 255));		
 		
-		Material o2 = BlueBlinkingIndicator.renderer.material;
+		Material blueMaterial = BlueBlinkingIndicator.renderer.material;
 		
-		o2.SetColor("_TintColor", new Color(0f,0f , Mathf.PingPong(Time.time*2, 1)*.5f, 255));		
+		blueMaterial.SetColor("_TintColor", new Color(0f,0f , Mathf.PingPong(Time.time*2, 1)*.5f, 255));		
 		
 		
 		

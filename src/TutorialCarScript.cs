@@ -253,33 +253,33 @@ public class TutorialCarScript : MonoBehaviour {
 			// Yaw rises linearly from _fMinRotation at the start x to _fMaxRotation at the
 			// midpoint. Example: start 0, shift 4, max 4 gives midpoint 2 and slope 2, so x=1
 			// gives yaw 2. A shift of zero would divide by zero; only ±4 and ±8 are passed.
-			float orignum = ((mfCarStartPos + movedistence) + mfCarStartPos) / 2;
+			float rateOfRotation = ((mfCarStartPos + movedistence) + mfCarStartPos) / 2;
 			
-			orignum = orignum - mfCarStartPos;
-			orignum = (_fMaxRotation - _fMinRotation) / orignum;
+			rateOfRotation = rateOfRotation - mfCarStartPos;
+			rateOfRotation = (_fMaxRotation - _fMinRotation) / rateOfRotation;
 			
 			
-			float num = orignum * (CarCurrentpositionX - mfCarStartPos);
+			float rotation = rateOfRotation * (CarCurrentpositionX - mfCarStartPos);
 			
-			num = (num + _fMinRotation);
+			rotation = (rotation + _fMinRotation);
 			
-			mtMytransform.eulerAngles = new Vector3(mtMytransform.eulerAngles.x,num,mtMytransform.eulerAngles.z);
+			mtMytransform.eulerAngles = new Vector3(mtMytransform.eulerAngles.x,rotation,mtMytransform.eulerAngles.z);
 		}
 
 		void BackCarTurningLinearEquation(float CarCurrentpositionX1,float movedistence )
 		{
 			// Yaw falls from _fMaxRotation at the midpoint to _fMinRotation at the target.
 			// Example: start 0, shift 4, max 4, x=3 gives 4 + (-2 * 1) = 2.
-			float orignum1 = _fMinRotation - _fMaxRotation;
-			float orignum2 = mfCarStartPos + movedistence - ((mfCarStartPos + movedistence) + mfCarStartPos) / 2;
+			float rotationDrop = _fMinRotation - _fMaxRotation;
+			float distanceFromMiddle = mfCarStartPos + movedistence - ((mfCarStartPos + movedistence) + mfCarStartPos) / 2;
 			
-			float num = orignum1 / orignum2;
+			float rateOfRotation = rotationDrop / distanceFromMiddle;
 			
-			float num1 = num * (CarCurrentpositionX1 - ((mfCarStartPos + movedistence) + mfCarStartPos) / 2);
+			float rotation = rateOfRotation * (CarCurrentpositionX1 - ((mfCarStartPos + movedistence) + mfCarStartPos) / 2);
 			
-			num1 = (num1 + _fMaxRotation);
+			rotation = (rotation + _fMaxRotation);
 			
-			mtMytransform.eulerAngles = new Vector3(mtMytransform.eulerAngles.x,num1,mtMytransform.eulerAngles.z);
+			mtMytransform.eulerAngles = new Vector3(mtMytransform.eulerAngles.x,rotation,mtMytransform.eulerAngles.z);
 		}
 	
 	/// <summary>
@@ -295,7 +295,7 @@ public class TutorialCarScript : MonoBehaviour {
 				if(_tRightShinningIndicator != null)
 				{
 					_tRightShinningIndicator.gameObject.SetActive(true);
-			 		StartCoroutine(wait1());
+			 		StartCoroutine(RightIndicatorOff());
 				
 					mfCurrentTime = Time.time;
 				}
@@ -312,7 +312,7 @@ public class TutorialCarScript : MonoBehaviour {
 				if(_tLeftShinningIndicator != null)
 				{
 					_tLeftShinningIndicator.gameObject.SetActive(true);
-			        StartCoroutine(wait2());
+			        StartCoroutine(LeftIndicatorOff());
 					mfCurrentTime = Time.time;
 				}
 				
@@ -330,14 +330,14 @@ public class TutorialCarScript : MonoBehaviour {
 		Destroy(loaded);
 	}
 	
-	IEnumerator wait1() 
+	IEnumerator RightIndicatorOff() 
 	{
 		yield return new WaitForSeconds(0.2f);	
 		
 		_tRightShinningIndicator.gameObject.SetActive(false);	
 	}
 	
-	IEnumerator wait2() 
+	IEnumerator LeftIndicatorOff() 
 	{
 		yield return new WaitForSeconds(0.2f);	
 
