@@ -33,9 +33,6 @@ public class DailyBonusHandler : MonoBehaviour {
 	{
         bool CheckStatus=false;
         
-        string StrDateTime = System.DateTime.Now.Year + "_" + System.DateTime.Now.Month + "_" + System.DateTime.Now.Day + "_"
-		             + System.DateTime.Now.Hour + "_" + System.DateTime.Now.Minute + "_" + System.DateTime.Now.Second;
-		
 		currentday = (System.DateTime.Now.Year+"_"+ System.DateTime.Now.Month+"_"+ System.DateTime.Now.Day);
 		
 		

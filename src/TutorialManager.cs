@@ -174,7 +174,7 @@ public class TutorialManager : MonoBehaviour {
 	}
 	
 	public void TutorialManagerGenerator(){
-		GameObject NewTutorialScreen=(GameObject)Instantiate(TutorialScreen);
+		Instantiate(TutorialScreen);
 	}
 	
 	public void InIt(){
