@@ -192,7 +192,7 @@ public class PlayerController : MonoBehaviour
         CoinPullerTimer = GamePlayHandler.SaveData(" CoinPuller", CoinPullerTimer,true);
         if (CoinPullerTimer == 0)
         {
-            CoinPullerTimer = defaultDoubbleScoreTimer;
+            CoinPullerTimer = defaultCoinPullerTimer;
             GamePlayHandler.SaveData(" CoinPuller", CoinPullerTimer, false);
         }
         ShieldTimer = GamePlayHandler.SaveData(" Shield", ShieldTimer,true);
