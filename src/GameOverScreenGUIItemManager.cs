@@ -576,146 +576,121 @@ public class GameOverScreenGUIItemManager : GUIItemsManager {
 
             case 0:
                 {
-                    int CoinInvolve = 500;
-                    return CoinInvolve;
+                    return 500;
                 }
                 case 1:
                 {
-                int CoinInvolveN = 500;
-                    return CoinInvolveN;
+                    return 500;
                 }
                 
                 case 2:
                 {
-                int CoinInvolveTwo = 500;
-                	return CoinInvolveTwo;
+                	return 500;
 				}
                 
                 case 3:
                 {
-                int CoinInvolveThree = 500;
-                    return CoinInvolveThree;
+                    return 500;
                 }
                 
                 case 4:
                 {
-                    int CoinInvolveFour = 500;
-                    return CoinInvolveFour;
+                    return 500;
                 }
 					case 5:
 						{
-							int CoinInvolveFive = 500;
-                    return CoinInvolveFive;
+                    return 500;
 				}
                 
                
                 case 6:
                 {
-                    int CoinInvolveSix = 500;
-                    return CoinInvolveSix;
+                    return 500;
                 }
                 
                 case 7:
                 {
-                    int CoinInvolveSeven = 500;
-                    return CoinInvolveSeven;
+                    return 500;
                 }
                 
 				case 8:
 				{
-					int CoinInvolveEight = 750;
-					return CoinInvolveEight;
+					return 750;
 				}
 				
 				case 9:
 				{
-						int CoinInvolveNine = 750;
-						return CoinInvolveNine;
+						return 750;
 						}
 					
 						case 10:
 						{
-								int CoinInvolveTen = 750;
-								return CoinInvolveTen;
+								return 750;
 						}
 					
 						case 11:
 						{
-								int CoinInvolveEleven = 750;
-								return CoinInvolveEleven;
+								return 750;
 						}
 						
 						case 12:
 						{
-								int CoinInvolveTwelve = 750;
-								return CoinInvolveTwelve;
+								return 750;
 						}
 						case 13:
 						{
-							int CoinInvolveThirteen = 750;
-								return CoinInvolveThirteen;
+								return 750;
 						}
 						
 						case 14:
 						{
-							int CoinInvolveFourteen = 750;
-								return CoinInvolveFourteen;
+								return 750;
 						}
 						
 						case 15:
 						{
-							int CoinInvolveFifteen = 750;
-								return CoinInvolveFifteen;
+								return 750;
 						}
 						
 						case 16:
 						{
-							int CoinInvolveSixteen = 1000;
-								return CoinInvolveSixteen;
+								return 1000;
 						}
 						
 						case 17:
 						{
-							int CoinInvolveSeventeen  = 1000;
-								return CoinInvolveSeventeen;
+								return 1000;
 						}
 						
 							case 18:
 						{
-							int CoinInvolveEighteen = 1000;
-								return CoinInvolveEighteen;
+								return 1000;
 						}
 						
 						case 19:
 						{
-							int CoinInvolveNineTeen= 1000;
-								return CoinInvolveNineTeen;
+								return 1000;
 						}
 						
 						case 20:
 						{
-							int CoinInvolveTwenty = 1000;
-								return CoinInvolveTwenty;
+								return 1000;
 						}
 						case 21:
 						{
-							int CoinInvolveTwentyone = 1000;
-								return CoinInvolveTwentyone;
+								return 1000;
 						}
 						case 22:
 						{
-							int CoinInvolveTwentyTwo = 1000;
-								return CoinInvolveTwentyTwo;
+								return 1000;
 						}
 						case 23:
 						{
-							int CoinInvolveTwentyThree = 1000;
-								return CoinInvolveTwentyThree;
+								return 1000;
 						}
 						case 24:
 						{
-							int CoinInvolveTwentyFour= 1000;
-								return CoinInvolveTwentyFour;
+								return 1000;
 						}
 				}
         // Reached only for an index outside 0 to 24; a price of 0 passes the coin check for any

@@ -514,9 +514,7 @@ public override void OnSelectedEvent(GUIItem item)
 	{
 	      // Maps the index of the mission being replaced to its skip price. Indexes 0–10 cost 100,
 	      // 11–19 cost 300 and 20–24 cost 500. Any other index, including negatives, costs 0.
-	      int Needed = CurrentLoadedMission;
-      
-	      switch(Needed)
+	      switch(CurrentLoadedMission)
 	      {
 	      case 0:
 	      case 1:
